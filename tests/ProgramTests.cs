@@ -32,7 +32,7 @@ namespace FixDescriptions.Tests
         [Fact]
         public void DeletesDescriptionsWithGoneTransactionOrOtherItemNumber()
         {
-            foreach (string statement in File.ReadAllText("paradox-tables.sql").Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries))
+            foreach (string statement in File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "paradox-tables.sql")).Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries))
             {
                 Execute(statement);
             }
