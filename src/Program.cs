@@ -46,13 +46,13 @@ namespace FixDescriptions
                     var tranIdsToDelete = new System.Collections.Generic.HashSet<int>();
                     if (deleteIfNotInTransactions)
                     {
-                        var dmDkTranIds = descriptions.Keys.Except(tranIdItemNums.Keys).ToList();
-                        foreach (int dmDkTranId in dmDkTranIds)
+                        var descriptionTranIds = descriptions.Keys.Except(tranIdItemNums.Keys).ToList();
+                        foreach (int descriptionTranId in descriptionTranIds)
                         {
-                            tranIdsToDelete.Add(dmDkTranId);
+                            tranIdsToDelete.Add(descriptionTranId);
                             if (showDeletedTransactionIDs)
                             {
-                                Write(string.Format("Deleting description transaction id {0} as not in transaction table.", dmDkTranId));
+                                Write(string.Format("Deleting description transaction id {0} as not in transaction table.", descriptionTranId));
                             }
                         }
                     }
@@ -61,15 +61,15 @@ namespace FixDescriptions
                         // Only descriptions whose transaction still exists are compared here;
                         // missing ones were handled above, and the ContainsKey check keeps the
                         // indexer from throwing when that pass is switched off.
-                        var dmDkTranIds = descriptions.Where(dTranIdItemNum =>
+                        var descriptionTranIds = descriptions.Where(dTranIdItemNum =>
                             tranIdItemNums.ContainsKey(dTranIdItemNum.Key) &&
                             !SameItemNumbers(tranIdItemNums[dTranIdItemNum.Key], dTranIdItemNum.Value)).Select(dTranIdItemNum => dTranIdItemNum.Key).ToList();
-                        foreach (int dmDkTranId in dmDkTranIds)
+                        foreach (int descriptionTranId in descriptionTranIds)
                         {
-                            tranIdsToDelete.Add(dmDkTranId);
+                            tranIdsToDelete.Add(descriptionTranId);
                             if (showDeletedTransactionIDs)
                             {
-                                Write(string.Format("Deleting description transaction id {0} as different item number.", dmDkTranId));
+                                Write(string.Format("Deleting description transaction id {0} as different item number.", descriptionTranId));
                             }
                         }
                     }
